@@ -24,8 +24,8 @@ public class ClassicMode : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// calledOnce makes the game-over work run only once. After that, neither branch changes
-		// anything: the game-over branch is skipped and the else branch never runs again.
+		// calledOnce makes the game-over work run only once. After that, the game-over branch is
+		// skipped and the else branch only shows the score and lives, which no longer change.
 		if (lives <= 0 && calledOnce == false) {
 
 			GameOverScreen.SetActive (true);
@@ -40,7 +40,9 @@ public class ClassicMode : MonoBehaviour {
 		} else {
 			
 			// The score is the seconds survived, shown truncated to a whole number.
-			distanceTravelled += Time.deltaTime;
+			if (calledOnce == false) {
+				distanceTravelled += Time.deltaTime;
+			}
 			DistanceTravelledTexxt.text = "Score: " + (int)distanceTravelled;
 			LivesText.text = "lives: " + lives;
 		}

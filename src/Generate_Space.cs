@@ -38,7 +38,7 @@ public class Generate_Space : MonoBehaviour {
 
 		if (tempTimer == 0) {
 			spawnObj spawnedObj = GeneratePositionForSpawning ();
-			GameObject planetObj = Instantiate (spawnablePlanets [Random.Range(0,spawnablePlanets.Length-1)], spawnedObj.position , Quaternion.identity) as GameObject;
+			GameObject planetObj = Instantiate (spawnablePlanets [Random.Range(0,spawnablePlanets.Length)], spawnedObj.position , Quaternion.identity) as GameObject;
 			planetObj.transform.localScale = new Vector3 (spawnedObj.size, spawnedObj.size, spawnedObj.size);
 
 			Debug.Log ("Object spawned at " + spawnedObj.position+"\n list count = " + takenPosList.Count);

@@ -49,24 +49,24 @@ public class simpleController : MonoBehaviour {
 
         if (controls == typeOfControls.nonVR)
         {
-            // Axes are tested separately, so diagonals move on both; any nonzero value moves at
-            // full speed.
+            // Axes are tested separately, so diagonals move on both; any nonzero value, or a held
+            // arrow button, moves at full speed.
             Vector2 finalMove = new Vector2(CrossPlatformInputManager.GetAxis("mera_joy_X"), CrossPlatformInputManager.GetAxis("mera_joy_Y"));
 
-            if (finalMove.x > 0)
+            if (finalMove.x > 0 || startRight)
             {
                 Right();
             }
-            if (finalMove.x < 0)
+            if (finalMove.x < 0 || startLeft)
             {
                 Left();
             }
 
-            if (finalMove.y > 0)
+            if (finalMove.y > 0 || startUp)
             {
                 Up();
             }
-            if (finalMove.y < 0)
+            if (finalMove.y < 0 || startDown)
             {
                 Down();
             }
