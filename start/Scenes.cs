@@ -133,7 +133,7 @@ public static class Scenes {
 		var explosion = Obj ("Explosion");
 		explosion.AddComponent<Renderer> ();
 		ai.meraDhamaka = Player.Prefab (explosion);
-		enemyShip.AddComponent<Ship_Controller_NoVR> ().speed = 10;
+		enemyShip.AddComponent<Ship_Controller_NoVR> ().speed = 25;
 		manager.enemyPFB = Player.Prefab (enemy);
 
 		Pickup (Collectible_Script.typeOfAbility.health, 20);
