@@ -172,14 +172,14 @@ namespace Stubs {
 		// Boxes that begin to overlap this frame: triggers hear OnTriggerEnter, the others OnCollisionEnter.
 		static void Physics () {
 			var boxes = objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<BoxCollider> ())
-				.Where (c => c.enabled).Select (c => (c, at: c.transform.position, half: c.transform.lossyScale / 2)).ToList ();
+				.Where (c => c.enabled).Select (c => (c, at: c.transform.position, half: Abs (c.transform.lossyScale / 2))).ToList ();
 			var now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++) {
 					var (a, b) = (boxes [i], boxes [j]);
-					if (Math.Abs (a.at.x - b.at.x) >= Math.Abs (a.half.x) + Math.Abs (b.half.x)
-						|| Math.Abs (a.at.y - b.at.y) >= Math.Abs (a.half.y) + Math.Abs (b.half.y)
-						|| Math.Abs (a.at.z - b.at.z) >= Math.Abs (a.half.z) + Math.Abs (b.half.z)) continue;
+					if (Math.Abs (a.at.x - b.at.x) >= a.half.x + b.half.x
+						|| Math.Abs (a.at.y - b.at.y) >= a.half.y + b.half.y
+						|| Math.Abs (a.at.z - b.at.z) >= a.half.z + b.half.z) continue;
 					now.Add ((a.c, b.c));
 					if (touching.Contains ((a.c, b.c))) continue;
 					bool trigger = a.c.isTrigger || b.c.isTrigger;
@@ -189,6 +189,8 @@ namespace Stubs {
 				}
 			touching = now;
 		}
+
+		static Vector3 Abs (Vector3 v) => new Vector3 (Math.Abs (v.x), Math.Abs (v.y), Math.Abs (v.z));
 
 		// What the screen shows: every visible text, toggle and light, and where the player's ship is.
 		public static string ScreenText () {
