@@ -26,11 +26,12 @@ public class Health_Script : MonoBehaviour {
 		healthT.text = "Health: " + health;
 		showKills.text = "Kills: " + kills;
 
-		// GameOver runs every frame once health reaches 0. The ad roll is therefore repeated each
-		// frame.
+		// GameOver runs once when health reaches 0: the kill tab it shows marks the game as over.
 		if (health <= 0) {
 			health = 0;
-			GameOver ();
+			if (killTab.activeSelf == false) {
+				GameOver ();
+			}
 		}
 
 		// Health is capped at 100, but only here in Update. Just after a pickup it can briefly

@@ -233,10 +233,8 @@ public class MenuManager : MonoBehaviour {
 			break;
 		}
 		showZoomin = false;
-		// This wait does not delay anything after it, because the coroutine is not awaited. The
-		// dialogue is deactivated at once.
+		// The dialogue zooms out and is deactivated when the wait ends.
 		StartCoroutine (waitFor (2f));
-		dialogue.SetActive (false);
 
 	}
 
@@ -247,7 +245,6 @@ public class MenuManager : MonoBehaviour {
 		vrModeToggle.isOn = !vrModeToggle.isOn;
 		showZoomin = false;
 		StartCoroutine (waitFor (0.5f));
-		dialogue.SetActive (false);
 	}
 	IEnumerator showLoadingText(){
 		
@@ -258,6 +255,7 @@ public class MenuManager : MonoBehaviour {
 	IEnumerator waitFor(float f){
 
 		yield return new WaitForSeconds (f);
+		dialogue.SetActive (false);
 
 	}
 

@@ -12,14 +12,20 @@ public class Pause_Script : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// This only shows or hides the window. Time.timeScale is untouched, so gameplay keeps
-		// running.
+		// Besides the window, Time.timeScale stops the gameplay while paused.
 		if (isPaused) {
 			pauseWindow.SetActive (true);
+			Time.timeScale = 0f;
 		} else if (!isPaused) {
 			pauseWindow.SetActive (false);
+			Time.timeScale = 1f;
 		}
 	
+	}
+
+	// Time.timeScale outlasts the scene, so leaving while paused must not freeze the next one.
+	void OnDestroy(){
+		Time.timeScale = 1f;
 	}
 
 	public void QuitButton(){

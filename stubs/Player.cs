@@ -47,6 +47,7 @@ namespace Stubs {
 			routines.Clear ();
 			doomed.Clear ();
 			quit = false;
+			Time.timeScale = 1f;
 			CrossPlatformInputManager.axes.Clear ();
 			Input.gyro = new Gyroscope ();
 			pendingScene = scene;
@@ -106,11 +107,11 @@ namespace Stubs {
 					b.started = true;
 					Send (b, "Start");
 				}
-			Physics ();
+			if (Time.timeScale > 0) Physics ();
 			foreach (MonoBehaviour b in Scripts ())
 				if (b.enabled && b.started && b.gameObject.activeInHierarchy) Send (b, "Update");
 			foreach (Routine r in routines.ToList ()) {
-				r.wait -= frameTime;
+				r.wait -= Time.deltaTime;
 				if (!objects.Contains (r.owner.gameObject)) routines.Remove (r);
 				else if (r.wait <= 0.0001f) {
 					routines.Remove (r);
@@ -125,6 +126,7 @@ namespace Stubs {
 		static void Load () {
 			int index = pendingScene;
 			pendingScene = -1;
+			foreach (GameObject g in objects.Where (g => !Kept (g)).ToList ()) Destroyed (g);
 			objects.RemoveAll (g => !Kept (g));
 			touching.Clear ();
 			SceneManager.scenes [index].setup ();
@@ -133,6 +135,7 @@ namespace Stubs {
 		static bool Kept (GameObject g) => g.persistent || (g.transform.parent != null && Kept (g.transform.parent.gameObject));
 
 		static void Remove (GameObject g) {
+			Destroyed (g);
 			g.transform.parent?.children.Remove (g.transform);
 			objects.Remove (g);
 			foreach (Transform child in g.transform.children.ToList ()) Remove (child.gameObject);
@@ -146,6 +149,10 @@ namespace Stubs {
 				Send (b, "Awake");
 				if (b.enabled) Send (b, "OnEnable");
 			}
+		}
+
+		static void Destroyed (GameObject g) {
+			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour> ().Where (b => b.awoken)) Send (b, "OnDestroy");
 		}
 
 		internal static void Resume (Routine r) {

@@ -9,7 +9,8 @@ using Stubs;
 namespace UnityEngine {
 
 	public static class Time {
-		public static float deltaTime => Player.frameTime;
+		public static float timeScale = 1f;
+		public static float deltaTime => Player.frameTime * timeScale;
 	}
 
 	public class WaitForSeconds {

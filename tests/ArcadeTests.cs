@@ -70,15 +70,14 @@ public class ArcadeTests {
 	}
 
 	[Fact]
-	public void AtNoHealthTheShipStopsAndTheAdRollRuns () {
+	public void AtNoHealthTheShipStopsAndTheAdIsRolledOnce () {
 		Game.Find<Health_Script> ().DeductHealth (100);
 		string printed = Game.Printed ("wait 3");
 		Assert.Contains ("Health: 0", Game.Screen);
 		Assert.Contains ("Game over, your kills", Game.Screen);
 		Assert.False (Game.Find<Ship_Controller_NoVR> ().enabled || Game.Find<SpaceshipController> ().enabled);
-		Assert.Contains ("Ad: interstitial (interstitial-id) shown", printed);
-		Assert.Contains ("Error: Admob interstitial cant be loaded", printed.Substring (printed.IndexOf ("Ad: interstitial")));
-		Assert.Contains ("Ad: interstitial", Game.Printed ("press ReGetInterstitial", "wait 3"));
+		Assert.DoesNotContain ("Error: Admob", printed);
+		Assert.DoesNotContain ("Ad: interstitial", Game.Printed ("press ReGetInterstitial", "wait 3"));
 	}
 
 	[Fact]

@@ -102,12 +102,16 @@ public class ClassicTests {
 	[Fact]
 	public void PauseQuitAndTheBackKey () {
 		Play ();
-		Game.Do ("press PauseButton");
+		Game.Do ("press PauseButton", "axis mera_joy_X 1", "wait 2");
 		Assert.Contains ("Paused", Game.Screen);
+		Assert.Contains ("Score: 0", Game.Screen);
+		Assert.Equal (0, Game.Ship.transform.localPosition.x);
 		Game.Do ("press PauseButton");
 		Assert.DoesNotContain ("Paused", Game.Screen);
-		Game.Do ("press QuitButton", "wait 0.1");
+		Game.Do ("press PauseButton", "press QuitButton", "wait 0.1");
 		Assert.Contains ("Space game", Game.Screen);
+		Game.Do ("wait 1");
+		Assert.Contains ("Menu:", Game.Screen);
 		Game.Open ("Classic");
 		Game.Do ("key Escape", "wait 0.1");
 		Assert.NotNull (Game.Find<MenuManager> ());

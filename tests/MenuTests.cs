@@ -40,7 +40,7 @@ public class MenuTests {
 	public void TheVRDialogueKeepsOrFlipsBackTheToggle () {
 		Game.Do ("press Options", "toggle VR_Mode");
 		Assert.Contains ("The Virtual Reality mode will use your phone's gyroscope.", Game.Screen);
-		Game.Do ("press DialogueOK");
+		Game.Do ("press DialogueOK", "wait 2");
 		Assert.DoesNotContain ("Dialogue:", Game.Screen);
 		Assert.Equal (1, PlayerPrefs.GetInt ("VR_On"));
 
@@ -49,7 +49,7 @@ public class MenuTests {
 		Assert.Contains ("[x] VR_Mode", Game.Screen);
 		Game.Do ("toggle VR_Mode");
 		Assert.Contains ("Would you like to turn off the Virtual Reality mode ? ", Game.Screen);
-		Game.Do ("press DialogueCancel");
+		Game.Do ("press DialogueCancel", "wait 0.5");
 		Assert.Contains ("[x] VR_Mode", Game.Screen);
 		Assert.DoesNotContain ("Dialogue:", Game.Screen);
 		Assert.Equal (1, PlayerPrefs.GetInt ("VR_On"));
