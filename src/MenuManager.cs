@@ -51,7 +51,7 @@ public class MenuManager : MonoBehaviour {
 		sdb.isVROn = IntToBool(PlayerPrefs.GetInt ("VR_On"));
 		vrModeToggle.onValueChanged.AddListener ((bool value) => {
 
-			ArModeListener (value);
+			VRModeListener (value);
 
 		});
 
@@ -170,7 +170,7 @@ public class MenuManager : MonoBehaviour {
 	/// The toggle has already changed when this runs. The dialogue's OK button confirms the change,
 	/// and Cancel flips it back.
 	/// </summary>
-	void ArModeListener(bool v){
+	void VRModeListener(bool v){
 
 		Debug.Log (SystemInfo.supportsGyroscope);
 		if (SystemInfo.supportsGyroscope == true) {
@@ -240,7 +240,7 @@ public class MenuManager : MonoBehaviour {
 
 	public void DialogueCancel(){
 
-		// Cancel inverts the toggle. Because that change fires ArModeListener again, the dialogue
+		// Cancel inverts the toggle. Because that change fires VRModeListener again, the dialogue
 		// can reopen.
 		vrModeToggle.isOn = !vrModeToggle.isOn;
 		showZoomin = false;
