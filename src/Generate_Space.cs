@@ -56,8 +56,7 @@ public class Generate_Space : MonoBehaviour {
 			// xOffset is -2, -1, 0 or 1 times newSize. The same value is used for both x and y.
 			float xOffset = newSize * Random.Range (-2, 2);
 			Vector3 newPos = new Vector3 (thisTransform.position.x + (xOffset*planetsScaleFactor), thisTransform.position.y + (xOffset*planetsScaleFactor), thisTransform.position.z + 2 * newSize * planetsScaleFactor);
-			float thisSize = newSize;
-			spawnObj myObj = new spawnObj{ position = newPos, size = thisSize };
+			spawnObj myObj = new spawnObj{ position = newPos, size = newSize };
 			takenPosList.Add (myObj);
 			return takenPosList [0];
 
@@ -69,8 +68,7 @@ public class Generate_Space : MonoBehaviour {
 			// The x and y shifts are either 0 or minus twice the last size, because
 			// Random.Range(-1,1) returns -1 or 0.
 			Vector3 newPos = new Vector3 (lastObj.position.x + (2 * lastObj.size * planetsScaleFactor * Random.Range(-1,1)), lastObj.position.y + (2 * lastObj.size * planetsScaleFactor * Random.Range(-1,1)), lastObj.position.z + (2 * lastObj.size * planetsScaleFactor));
-			float thisSize = newSize;
-			spawnObj myObj = new spawnObj{ position = newPos, size = thisSize };
+			spawnObj myObj = new spawnObj{ position = newPos, size = newSize };
 			// The list is never trimmed, so it grows by one entry per spawn.
 			takenPosList.Add (myObj);
 			return takenPosList [takenPosList.Count - 1];
