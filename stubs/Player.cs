@@ -134,10 +134,11 @@ namespace Stubs {
 
 		static bool Kept (GameObject g) => g.persistent || (g.transform.parent != null && Kept (g.transform.parent.gameObject));
 
+		// An object destroyed twice in a frame, or with its parent, is removed once.
 		static void Remove (GameObject g) {
+			if (!objects.Remove (g)) return;
 			Destroyed (g);
 			g.transform.parent?.children.Remove (g.transform);
-			objects.Remove (g);
 			foreach (Transform child in g.transform.children.ToList ()) Remove (child.gameObject);
 		}
 
